@@ -14,8 +14,11 @@ namespace Thorlabs.PluginInterfaces
 
         public void ReportMessage(object sender, PluginEventArgs args)
         {
-            if (OnReport != null)
-                OnReport(sender, args);
+            // Copy to a local so a host unsubscribing between the null check and the call cannot
+            // cause a NullReferenceException and lose the report.
+            var handler = OnReport;
+            if (handler != null)
+                handler(sender, args);
         }
 
         public override object InitializeLifetimeService()
